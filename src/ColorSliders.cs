@@ -29,6 +29,21 @@ namespace OrbitGraph
         private ColorChangeHandler myEvent;
         private System.Drawing.Color color;
 
+        public ColorSliders()
+        {
+            InitializeComponent();
+            maxValue = 240;
+            minValue = 0;
+            sliderSize = new Size(7, 26);
+            sliderCenterOffset = 3;
+            init();
+        }
+
+        private void paintSlider()
+        {
+            sliderImage = ToolOptionsControl.paintKnob(sliderSize, sliderCenterOffset);
+        }
+
         protected override void Dispose(bool disposing)
         {
             if (disposing)
@@ -184,7 +199,7 @@ namespace OrbitGraph
 
             if (!this.dontUpdate)
             {
-                GraphManager.spiroColor = color;
+                setSpiroColor();
             }
 
         }
@@ -200,7 +215,16 @@ namespace OrbitGraph
               this.dontUpdate = false;
             // Each setValue above raised OnScroll, so color already holds the final slider colour.
             // It is pushed once here.
+            setSpiroColor();
+        }
+
+        private void setSpiroColor()
+        {
             GraphManager.spiroColor = color;
+            if (myEvent != null)
+            {
+                myEvent(color);
+            }
         }
 
         //paint image with color spectrum

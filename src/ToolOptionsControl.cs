@@ -24,6 +24,14 @@ namespace OrbitGraph
 		private bool doScroll;
 		private bool dontUpdate;
 
+		public ToolOptionsControl()
+		{
+			InitializeComponent();
+			sliderSize = new Size(7, 26);
+			sliderCenterOffset = 3;
+			init();
+		}
+
 		/// <summary>
 		/// Clean up any resources being used.
 		/// </summary>
@@ -200,6 +208,25 @@ namespace OrbitGraph
 			sliderR2.setValue(40);
 			sliderP.setValue(45);
 
+		}
+
+		private void paintSlider()
+		{
+			sliderImage = paintKnob(sliderSize, sliderCenterOffset);
+		}
+
+		/// <summary>
+		/// The slider knob: a light bar with a dark outline and a line on its centre pixel.
+		/// </summary>
+		internal static Bitmap paintKnob(Size size, int centerOffset)
+		{
+			Bitmap image = new Bitmap(size.Width, size.Height);
+			Graphics g = Graphics.FromImage(image);
+			g.FillRectangle(Brushes.WhiteSmoke, 0, 0, size.Width - 1, size.Height - 1);
+			g.DrawRectangle(Pens.DarkGreen, 0, 0, size.Width - 1, size.Height - 1);
+			g.DrawLine(Pens.Black, centerOffset, 3, centerOffset, size.Height - 4);
+			g.Dispose();
+			return image;
 		}
 
 		public void applySettings()

@@ -1,0 +1,181 @@
+using System;
+using System.Drawing;
+using System.ComponentModel;
+using System.Windows.Forms;
+
+namespace OrbitGraph
+{
+	/// <summary>
+	/// Line width, revolutions and dots, handed on to GraphManager as they change.
+	/// </summary>
+	public class LineOptionsControl : System.Windows.Forms.UserControl
+	{
+		public NumberSlider sliderLineWidth;
+		public NumberSlider sliderRevolutions;
+		public System.Windows.Forms.CheckBox checkBoxDots;
+		private System.Windows.Forms.Label label1;
+		private System.Windows.Forms.Label label2;
+		private System.Windows.Forms.PictureBox pictureBoxLine;
+		private System.ComponentModel.Container components = null;
+
+		public LineOptionsControl()
+		{
+			InitializeComponent();
+			init();
+		}
+
+		/// <summary>
+		/// Clean up any resources being used.
+		/// </summary>
+		protected override void Dispose( bool disposing )
+		{
+			if( disposing )
+			{
+				if (components != null) 
+				{
+					components.Dispose();
+				}
+			}
+			base.Dispose( disposing );
+		}
+
+		#region Component Designer generated code
+		/// <summary>
+		/// Required method for Designer support - do not modify
+		/// the contents of this method with the code editor.
+		/// </summary>
+		private void InitializeComponent()
+		{
+			this.sliderLineWidth = new NumberSlider();
+			this.sliderRevolutions = new NumberSlider();
+			this.checkBoxDots = new System.Windows.Forms.CheckBox();
+			this.label1 = new System.Windows.Forms.Label();
+			this.label2 = new System.Windows.Forms.Label();
+			this.pictureBoxLine = new System.Windows.Forms.PictureBox();
+			this.SuspendLayout();
+			// 
+			// sliderLineWidth
+			// 
+			this.sliderLineWidth.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top 
+				| System.Windows.Forms.AnchorStyles.Left) 
+				| System.Windows.Forms.AnchorStyles.Right)));
+			this.sliderLineWidth.Location = new System.Drawing.Point(0, 16);
+			this.sliderLineWidth.Name = "sliderLineWidth";
+			this.sliderLineWidth.Size = new System.Drawing.Size(168, 26);
+			this.sliderLineWidth.TabIndex = 0;
+			// 
+			// sliderRevolutions
+			// 
+			this.sliderRevolutions.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top 
+				| System.Windows.Forms.AnchorStyles.Left) 
+				| System.Windows.Forms.AnchorStyles.Right)));
+			this.sliderRevolutions.Location = new System.Drawing.Point(0, 60);
+			this.sliderRevolutions.Name = "sliderRevolutions";
+			this.sliderRevolutions.Size = new System.Drawing.Size(168, 26);
+			this.sliderRevolutions.TabIndex = 1;
+			// 
+			// checkBoxDots
+			// 
+			this.checkBoxDots.BackColor = System.Drawing.Color.Transparent;
+			this.checkBoxDots.Location = new System.Drawing.Point(4, 88);
+			this.checkBoxDots.Name = "checkBoxDots";
+			this.checkBoxDots.Size = new System.Drawing.Size(160, 20);
+			this.checkBoxDots.TabIndex = 2;
+			this.checkBoxDots.Text = "Dots";
+			this.checkBoxDots.CheckedChanged += new System.EventHandler(this.checkBoxDots_CheckedChanged);
+			// 
+			// label1
+			// 
+			this.label1.BackColor = System.Drawing.Color.Transparent;
+			this.label1.Location = new System.Drawing.Point(4, 0);
+			this.label1.Name = "label1";
+			this.label1.Size = new System.Drawing.Size(160, 16);
+			this.label1.TabIndex = 25;
+			this.label1.Text = "Line Width:";
+			// 
+			// label2
+			// 
+			this.label2.BackColor = System.Drawing.Color.Transparent;
+			this.label2.Location = new System.Drawing.Point(4, 43);
+			this.label2.Name = "label2";
+			this.label2.Size = new System.Drawing.Size(160, 16);
+			this.label2.TabIndex = 26;
+			this.label2.Text = "Revolutions:";
+			// 
+			// pictureBoxLine
+			// 
+			this.pictureBoxLine.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top 
+				| System.Windows.Forms.AnchorStyles.Left) 
+				| System.Windows.Forms.AnchorStyles.Right)));
+			this.pictureBoxLine.BackColor = System.Drawing.Color.DarkSeaGreen;
+			this.pictureBoxLine.Location = new System.Drawing.Point(5, 43);
+			this.pictureBoxLine.Name = "pictureBoxLine";
+			this.pictureBoxLine.Size = new System.Drawing.Size(163, 1);
+			this.pictureBoxLine.TabIndex = 44;
+			this.pictureBoxLine.TabStop = false;
+			// 
+			// LineOptionsControl
+			// 
+			this.Controls.AddRange(new System.Windows.Forms.Control[] {
+																		  this.pictureBoxLine,
+																		  this.checkBoxDots,
+																		  this.sliderRevolutions,
+																		  this.sliderLineWidth,
+																		  this.label1,
+																		  this.label2});
+			this.Name = "LineOptionsControl";
+			this.Size = new System.Drawing.Size(168, 110);
+			this.Load += new System.EventHandler(this.LineOptionsControl_Load);
+			this.ResumeLayout(false);
+
+		}
+		#endregion
+
+		/// <summary>
+		/// Same knob and strip as ToolOptionsControl. The start values are Favorite's defaults.
+		/// </summary>
+		private void init()
+		{
+			sliderLineWidth.OnScroll += new NumberSlider.ScrollHandler(this.sliderLineWidth_OnScroll);
+			sliderRevolutions.OnScroll += new NumberSlider.ScrollHandler(this.sliderRevolutions_OnScroll);
+
+			Bitmap knob = ToolOptionsControl.paintKnob(new Size(7, 26), 3);
+			sliderLineWidth.setSliderImage(knob);
+			sliderRevolutions.setSliderImage(knob);
+
+			Bitmap image = new Bitmap(400,100);
+			Graphics g = Graphics.FromImage(image);
+			g.Clear(Color.FromArgb(180,228,150));
+			sliderLineWidth.setPicture(image);
+			sliderRevolutions.setPicture(image);
+
+			sliderLineWidth.setRange(1,20);
+			sliderRevolutions.setRange(1,100);
+			sliderLineWidth.setValue(2);
+			sliderRevolutions.setValue(4);
+		}
+
+		#region Events
+
+		private void sliderLineWidth_OnScroll(int intValue)
+		{
+			GraphManager.lineWidth = intValue;
+		}
+
+		private void sliderRevolutions_OnScroll(int intValue)
+		{
+			GraphManager.maxRevolutions = intValue;
+		}
+
+		private void checkBoxDots_CheckedChanged(object sender, System.EventArgs e)
+		{
+			GraphManager.useDots = checkBoxDots.Checked;
+		}
+
+		private void LineOptionsControl_Load(object sender, System.EventArgs e)
+		{
+			this.Font = new Font("Arial", 13, FontStyle.Bold,GraphicsUnit.Pixel);
+		}
+		#endregion
+	}
+}
