@@ -22,7 +22,7 @@ namespace OrbitGraph
         public AboutBox()
         {
             InitializeComponent();
-            labelVersion.Text = "Version " + Application.ProductVersion;
+            labelVersion.Text = "Version " + typeof(AboutBox).Assembly.GetName().Version;
         }
 
         /// <summary>

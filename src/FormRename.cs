@@ -94,7 +94,7 @@ namespace OrbitGraph
       this.MinimizeBox = false;
       this.Name = "FormRename";
       this.ShowInTaskbar = false;
-      this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+      this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
       this.Text = "Pick Name";
       this.ResumeLayout(false);
 

@@ -88,21 +88,21 @@ namespace OrbitGraph
       // 
       this.toolOptionsControl.Location = new System.Drawing.Point(4, 25);
       this.toolOptionsControl.Name = "toolOptionsControl";
-      this.toolOptionsControl.Size = new System.Drawing.Size(240, 128);
+      this.toolOptionsControl.Size = new System.Drawing.Size(168, 128);
       this.toolOptionsControl.TabIndex = 1;
       // 
       // lineOptionsControl
       // 
       this.lineOptionsControl.Location = new System.Drawing.Point(4, 157);
       this.lineOptionsControl.Name = "lineOptionsControl";
-      this.lineOptionsControl.Size = new System.Drawing.Size(240, 110);
+      this.lineOptionsControl.Size = new System.Drawing.Size(168, 110);
       this.lineOptionsControl.TabIndex = 2;
       // 
       // colorSliders
       // 
       this.colorSliders.Location = new System.Drawing.Point(4, 271);
       this.colorSliders.Name = "colorSliders";
-      this.colorSliders.Size = new System.Drawing.Size(240, 112);
+      this.colorSliders.Size = new System.Drawing.Size(168, 112);
       this.colorSliders.TabIndex = 3;
       // 
       // buttonsControl
