@@ -15,7 +15,7 @@ namespace OrbitGraph
 		public static event MaxRevolutionsHandler OnMaxRevolutions;
 
 		public static GraphUserControl graph;
-		public static Control[] toolPanes = new Control[0];
+		public static Control[] toolPanes;
 		public static Color spiroColor = Color.Black;
 		public static Color backgroundColor = Color.White;
 		public static bool dirty = false;
