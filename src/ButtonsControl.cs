@@ -469,11 +469,24 @@ namespace OrbitGraph
 			if (openFileDialog.ShowDialog(this) == DialogResult.OK)
 			{
 				FileStream fs = new FileStream ( openFileDialog.FileName, FileMode.Open, FileAccess.Read);
-				// The image is decoded from the stream and then cast to Bitmap. The filter offers
-				// png, jpg, bmp and gif.
-				Bitmap bmp = (Bitmap)System.Drawing.Image.FromStream(fs);
-				fs.Close();
-				GraphManager.openImage(bmp);
+				try
+				{
+					// The image is decoded from the stream and then cast to Bitmap. The filter offers
+					// png, jpg, bmp and gif. GDI+ may read the stream until the image is drawn, so it
+					// is closed after that.
+					Bitmap bmp = (Bitmap)System.Drawing.Image.FromStream(fs);
+					GraphManager.openImage(bmp);
+					bmp.Dispose();
+				}
+				catch (ArgumentException)
+				{
+					MessageBox.Show(this, "The file is not an image that can be opened.", "Open",
+						MessageBoxButtons.OK, MessageBoxIcon.Error);
+				}
+				finally
+				{
+					fs.Close();
+				}
 			}
 		}
 
@@ -541,6 +554,8 @@ namespace OrbitGraph
 			
 			// Show print dialog.
 			printPreviewDialog.ShowDialog();
+			pd.Dispose();
+			printPreviewDialog.Dispose();
 		}
 
 		private void pd_PrintPage (Object sender, System.Drawing.Printing.PrintPageEventArgs ev)

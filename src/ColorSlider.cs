@@ -185,9 +185,9 @@ namespace OrbitGraph
             int aaa = this.maxValue - this.minValue;
 
             float percent = (float)value / (float)aaa;
-            // Example: range 0..100, picture at Left 5 and Width 168, value 50 gives 84 + 5 = 89,
-            // so slider.Left becomes 86.
-            int left = (int)System.Math.Round(pictureBox.Width * percent);
+            // Width - 1, as in getSliderValue. Example: range 0..100, picture at Left 5 and Width
+            // 168, value 50 gives 167 * 0.5 rounded to 84, + 5 = 89, so slider.Left becomes 86.
+            int left = (int)System.Math.Round((pictureBox.Width - 1) * percent);
             left += pictureBox.Left;
             moveSlider(new Point(left, 1));
         }

@@ -263,9 +263,12 @@ namespace OrbitGraph
 
                 Color color = ColorUtil.HSBtoRGB(h, s, b);
                 RectangleF rect = new RectangleF(increment * i, 0, increment, image.Height);
-                g.FillRectangle(new System.Drawing.SolidBrush(color), rect);
+                System.Drawing.SolidBrush brush = new System.Drawing.SolidBrush(color);
+                g.FillRectangle(brush, rect);
+                brush.Dispose();
                 j++;
             }
+            g.Dispose();
 
             return image;
         }

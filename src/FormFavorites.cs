@@ -167,6 +167,7 @@ namespace OrbitGraph
                 this.favName = fr.textBoxName.Text;
                 this.DialogResult = DialogResult.Yes;
             }
+            fr.Dispose();
         }
 
         private void menuItemDelete_Click(object sender, System.EventArgs e)
@@ -205,6 +206,7 @@ namespace OrbitGraph
                 {
                 }
             }
+            fr.Dispose();
         }
 
         private void listBoxFavorites_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)

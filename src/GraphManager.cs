@@ -90,8 +90,11 @@ namespace OrbitGraph
 			StringFormat format = new StringFormat();
 			format.Alignment = StringAlignment.Center;
 			format.LineAlignment = StringAlignment.Center;
-			g.DrawString("Demo", font, new SolidBrush(Color.FromArgb(160, Color.Gray)),
-				new RectangleF(0, 0, image.Width, image.Height), format);
+			SolidBrush brush = new SolidBrush(Color.FromArgb(160, Color.Gray));
+			g.DrawString("Demo", font, brush, new RectangleF(0, 0, image.Width, image.Height), format);
+			brush.Dispose();
+			format.Dispose();
+			font.Dispose();
 			g.Dispose();
 			return image;
 		}

@@ -133,7 +133,9 @@ namespace OrbitGraph
 			if (GraphManager.useDots)
 			{
 				PointF dot = pointAt(end);
-				g.FillEllipse(new SolidBrush(GraphManager.spiroColor), dot.X - width, dot.Y - width, 2 * width, 2 * width);
+				SolidBrush brush = new SolidBrush(GraphManager.spiroColor);
+				g.FillEllipse(brush, dot.X - width, dot.Y - width, 2 * width, 2 * width);
+				brush.Dispose();
 			}
 			else
 			{
@@ -149,6 +151,7 @@ namespace OrbitGraph
 				pen.EndCap = LineCap.Round;
 				pen.LineJoin = LineJoin.Round;
 				g.DrawLines(pen, points);
+				pen.Dispose();
 			}
 			g.Dispose();
 			GraphManager.dirty = true;

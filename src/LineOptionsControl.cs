@@ -146,6 +146,7 @@ namespace OrbitGraph
 			Bitmap image = new Bitmap(400,100);
 			Graphics g = Graphics.FromImage(image);
 			g.Clear(Color.FromArgb(180,228,150));
+			g.Dispose();
 			sliderLineWidth.setPicture(image);
 			sliderRevolutions.setPicture(image);
 

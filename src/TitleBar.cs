@@ -218,6 +218,9 @@ namespace OrbitGraph
 			Graphics g = Graphics.FromImage(image);
 			Pen pen = new Pen(Color.Black,1);
 			g.DrawRectangle(pen,0,0,15,15);
+			g.Dispose();
+			pen.Dispose();
+			setNormalButton(picBox);
 			picBox.Image=image;
 		}
 		/// <summary>
@@ -229,11 +232,19 @@ namespace OrbitGraph
 			Graphics g = Graphics.FromImage(image);
 			Pen pen = new Pen(Color.White,1);
 			g.DrawRectangle(pen,0,0,15,15);
+			g.Dispose();
+			pen.Dispose();
+			setNormalButton(picBox);
 			picBox.Image=image;
 		}
 		private void setNormalButton(PictureBox picBox)
 		{
+			Image image = picBox.Image;
 			picBox.Image=null;
+			if (image != null)
+			{
+				image.Dispose();
+			}
 		}
 		
 		private void toggleMaximize()
@@ -355,6 +366,7 @@ namespace OrbitGraph
 			AboutBox box = new AboutBox();
 			box.StartPosition = FormStartPosition.CenterParent;
 			box.ShowDialog(this);
+			box.Dispose();
 		}
 
 		private void menuItemHelp_Click(object sender, System.EventArgs e)

@@ -193,6 +193,7 @@ namespace OrbitGraph
 			Bitmap image = new Bitmap(400,100);
 			Graphics g = Graphics.FromImage(image);
 			g.Clear(Color.FromArgb(180,228,150));		
+			g.Dispose();
 			sliderR1.setPicture(image);
 			sliderR2.setPicture(image);
 			sliderP.setPicture(image);
