@@ -45,6 +45,10 @@ namespace OrbitGraph
 
 		public void startAnimation()
 		{
+			if (undoDrawing != null)
+			{
+				undoDrawing.Dispose();
+			}
 			undoDrawing = new Bitmap(drawing);
 			timer.Start();
 		}
@@ -72,6 +76,7 @@ namespace OrbitGraph
 		{
 			if (undoDrawing != null)
 			{
+				drawing.Dispose();
 				drawing = new Bitmap(undoDrawing);
 				Invalidate();
 			}
@@ -189,6 +194,7 @@ namespace OrbitGraph
 				Graphics g = Graphics.FromImage(drawing);
 				g.DrawImage(old, 0, 0, old.Width, old.Height);
 				g.Dispose();
+				old.Dispose();
 			}
 		}
 
