@@ -25,7 +25,7 @@ namespace OrbitGraph
         /// </summary>
         private int sliderCenterOffset = 3;
         protected int value;
-        private ScrollHandler myEvent;
+        private ScrollHandler scrollHandlers;
         int maxValue = 240;
         int minValue = 0;
 
@@ -124,8 +124,8 @@ namespace OrbitGraph
 
         public event ScrollHandler OnScroll
         {
-            add { myEvent += value; }
-            remove { myEvent -= value; }
+            add { scrollHandlers += value; }
+            remove { scrollHandlers -= value; }
         }
 
         private void init()
@@ -182,9 +182,9 @@ namespace OrbitGraph
         private void setSlider(int value)
         {
             value -= this.minValue;
-            int aaa = this.maxValue - this.minValue;
+            int range = this.maxValue - this.minValue;
 
-            float percent = (float)value / (float)aaa;
+            float percent = (float)value / range;
             // Width - 1, as in getSliderValue. Example: range 0..100, picture at Left 5 and Width
             // 168, value 50 gives 167 * 0.5 rounded to 84, + 5 = 89, so slider.Left becomes 86.
             int left = (int)System.Math.Round((pictureBox.Width - 1) * percent);
@@ -195,15 +195,15 @@ namespace OrbitGraph
         // returns value from slider position
         private int getSliderValue()
         {
-            int aaa = slider.Left + sliderCenterOffset - pictureBox.Left;
+            int position = slider.Left + sliderCenterOffset - pictureBox.Left;
             // Width - 1 so the last picture pixel maps to max. Example: slider.Left 86 gives 84 /
             // 167 of 100, rounded to 50.
-            int bbb = pictureBox.Width - 1;
-            float percent = (float)aaa / (float)bbb;
+            int width = pictureBox.Width - 1;
+            float percent = (float)position / width;
 
-            int ccc = maxValue - minValue;
+            int range = maxValue - minValue;
 
-            int intValue = (int)System.Math.Round((double)(ccc * percent));
+            int intValue = (int)System.Math.Round(range * percent);
             intValue += this.minValue;
 
             return intValue;
@@ -247,9 +247,9 @@ namespace OrbitGraph
                 setSlider(this.value);
             }
             // raise event
-            if (myEvent != null)
+            if (scrollHandlers != null)
             {
-                myEvent(this.value);
+                scrollHandlers(this.value);
             }
         }
 
