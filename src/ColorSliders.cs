@@ -26,7 +26,7 @@ namespace OrbitGraph
         private float increment;
         public int baseHue;
         private bool dontUpdate;
-        private ColorChangeHandler myEvent;
+        private ColorChangeHandler colorChangeHandlers;
         private System.Drawing.Color color;
 
         public ColorSliders()
@@ -116,8 +116,8 @@ namespace OrbitGraph
 
         public event ColorChangeHandler ColorChanged
         {
-            add { myEvent += value; }
-            remove { myEvent -= value; }
+            add { colorChangeHandlers += value; }
+            remove { colorChangeHandlers -= value; }
         }
 
         private void init()
@@ -182,7 +182,7 @@ namespace OrbitGraph
 
             int sat = (int)System.Math.Round(sliderS.getValue() * 0.01 * 240);
 
-            int bright = (int)System.Math.Round(sliderB.getValue() * 0.01 * 240); ;
+            int bright = (int)System.Math.Round(sliderB.getValue() * 0.01 * 240);
 
             color = ColorUtil.HSBtoRGB(hue, sat, bright);
             // The saturation and brightness strips are drawn at baseHue, so they are redrawn only
@@ -221,9 +221,9 @@ namespace OrbitGraph
         private void setSpiroColor()
         {
             GraphManager.spiroColor = color;
-            if (myEvent != null)
+            if (colorChangeHandlers != null)
             {
-                myEvent(color);
+                colorChangeHandlers(color);
             }
         }
 
@@ -242,23 +242,22 @@ namespace OrbitGraph
             int s = 240;
             int b = 120;
 
-            int j = 0;
             for (int i = 0; i <= maxValue; i++)
             {
                 //do not change baseHue
                 if (hsb == ColorUtil.HSB.hue)
                 {
-                    h = j;
+                    h = i;
                 }
                 //change saturation
                 else if (hsb == ColorUtil.HSB.saturation)
                 {
-                    s = j;
+                    s = i;
                 }
                 //change brightness
                 else if (hsb == ColorUtil.HSB.brightness)
                 {
-                    b = j;
+                    b = i;
                 }
 
                 Color color = ColorUtil.HSBtoRGB(h, s, b);
@@ -266,7 +265,6 @@ namespace OrbitGraph
                 System.Drawing.SolidBrush brush = new System.Drawing.SolidBrush(color);
                 g.FillRectangle(brush, rect);
                 brush.Dispose();
-                j++;
             }
             g.Dispose();
 
