@@ -49,9 +49,7 @@ namespace OrbitGraph
                 hsb[2] = b + 40;
             }
 
-            Color color = HSBtoRGB(hsb[0], hsb[1], hsb[2]);
-
-            return color;
+            return HSBtoRGB(hsb[0], hsb[1], hsb[2]);
         }
 
         /// <summary>
@@ -60,12 +58,8 @@ namespace OrbitGraph
         /// </summary>
         public static Color HSBtoRGB(int hue, int sat, int bright)
         {
-            int r, g, b;
             int RGBMax = 255;
             int HSLMax = 240;
-            r = 0;
-            g = 0;
-            b = 0;
 
             int R, G, B;
 
@@ -106,8 +100,7 @@ namespace OrbitGraph
 
             }
 
-            Color color = Color.FromArgb(R, G, B);
-            return color;
+            return Color.FromArgb(R, G, B);
         }
 
         // intermediate routine used by HSBtoRGB function
@@ -130,8 +123,7 @@ namespace OrbitGraph
             {
                 // Four segments of the 240 circle: rising from n1 to n2 below 40, n2 below 120,
                 // falling below 160, n1 from there on.
-                int num = (((n2 - n1) * hue + (HSLMax / 12)) / (HSLMax / 6));
-                return n1 + num;
+                return n1 + (((n2 - n1) * hue + (HSLMax / 12)) / (HSLMax / 6));
             }
             if (hue < HSLMax / 2)
             {
