@@ -10,12 +10,12 @@ namespace OrbitGraph
     /// </summary>
     public class FormFavorites : System.Windows.Forms.Form
     {
-        private System.Windows.Forms.Button button1;
+        private System.Windows.Forms.Button buttonAddPick;
         public System.Windows.Forms.ListBox listBoxFavorites;
-        private System.Windows.Forms.ContextMenu contextMenu1;
+        private System.Windows.Forms.ContextMenu contextMenuFavorites;
         private System.Windows.Forms.MenuItem menuItemDelete;
         private System.Windows.Forms.MenuItem menuItemRename;
-        private System.Windows.Forms.MenuItem menuItem2;
+        private System.Windows.Forms.MenuItem menuItemSeparator;
 
         /// <summary>
         /// Results for the caller. DialogResult OK means use the selected pick, and Yes means add a
@@ -59,11 +59,11 @@ namespace OrbitGraph
         {
       System.Resources.ResourceManager resources = new System.Resources.ResourceManager(typeof(FormFavorites));
       this.listBoxFavorites = new System.Windows.Forms.ListBox();
-      this.contextMenu1 = new System.Windows.Forms.ContextMenu();
+      this.contextMenuFavorites = new System.Windows.Forms.ContextMenu();
       this.menuItemRename = new System.Windows.Forms.MenuItem();
-      this.menuItem2 = new System.Windows.Forms.MenuItem();
+      this.menuItemSeparator = new System.Windows.Forms.MenuItem();
       this.menuItemDelete = new System.Windows.Forms.MenuItem();
-      this.button1 = new System.Windows.Forms.Button();
+      this.buttonAddPick = new System.Windows.Forms.Button();
       this.SuspendLayout();
       // 
       // listBoxFavorites
@@ -72,7 +72,7 @@ namespace OrbitGraph
         | System.Windows.Forms.AnchorStyles.Left)
         | System.Windows.Forms.AnchorStyles.Right)));
       this.listBoxFavorites.BorderStyle = System.Windows.Forms.BorderStyle.None;
-      this.listBoxFavorites.ContextMenu = this.contextMenu1;
+      this.listBoxFavorites.ContextMenu = this.contextMenuFavorites;
       this.listBoxFavorites.Location = new System.Drawing.Point(0, 28);
       this.listBoxFavorites.Name = "listBoxFavorites";
       this.listBoxFavorites.Size = new System.Drawing.Size(143, 195);
@@ -81,11 +81,11 @@ namespace OrbitGraph
       this.listBoxFavorites.KeyDown += new System.Windows.Forms.KeyEventHandler(this.listBoxFavorites_KeyDown);
       this.listBoxFavorites.DoubleClick += new System.EventHandler(this.listBoxFavorites_DoubleClick);
       // 
-      // contextMenu1
+      // contextMenuFavorites
       // 
-      this.contextMenu1.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+      this.contextMenuFavorites.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
                                                                                   this.menuItemRename,
-                                                                                  this.menuItem2,
+                                                                                  this.menuItemSeparator,
                                                                                   this.menuItemDelete});
       // 
       // menuItemRename
@@ -94,10 +94,10 @@ namespace OrbitGraph
       this.menuItemRename.Text = "Rename";
       this.menuItemRename.Click += new System.EventHandler(this.menuItemRename_Click);
       // 
-      // menuItem2
+      // menuItemSeparator
       // 
-      this.menuItem2.Index = 1;
-      this.menuItem2.Text = "-";
+      this.menuItemSeparator.Index = 1;
+      this.menuItemSeparator.Text = "-";
       // 
       // menuItemDelete
       // 
@@ -105,23 +105,23 @@ namespace OrbitGraph
       this.menuItemDelete.Text = "Delete";
       this.menuItemDelete.Click += new System.EventHandler(this.menuItemDelete_Click);
       // 
-      // button1
+      // buttonAddPick
       // 
-      this.button1.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
+      this.buttonAddPick.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
         | System.Windows.Forms.AnchorStyles.Right)));
-      this.button1.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
-      this.button1.Name = "button1";
-      this.button1.Size = new System.Drawing.Size(144, 24);
-      this.button1.TabIndex = 1;
-      this.button1.Text = "Add Pick";
-      this.button1.Click += new System.EventHandler(this.button1_Click);
+      this.buttonAddPick.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
+      this.buttonAddPick.Name = "buttonAddPick";
+      this.buttonAddPick.Size = new System.Drawing.Size(144, 24);
+      this.buttonAddPick.TabIndex = 1;
+      this.buttonAddPick.Text = "Add Pick";
+      this.buttonAddPick.Click += new System.EventHandler(this.buttonAddPick_Click);
       // 
       // FormFavorites
       // 
       this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
       this.ClientSize = new System.Drawing.Size(144, 237);
       this.Controls.AddRange(new System.Windows.Forms.Control[] {
-                                                                  this.button1,
+                                                                  this.buttonAddPick,
                                                                   this.listBoxFavorites});
       this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
       this.Name = "FormFavorites";
@@ -155,7 +155,7 @@ namespace OrbitGraph
             this.DialogResult = DialogResult.OK;
         }
 
-        private void button1_Click(object sender, System.EventArgs e)
+        private void buttonAddPick_Click(object sender, System.EventArgs e)
         {
             FormRename fr = new FormRename();
             DialogResult result = fr.ShowDialog();
