@@ -26,8 +26,8 @@ namespace OrbitGraph
 		private System.Windows.Forms.MenuItem menuItemOpen;
 		private System.Windows.Forms.MenuItem menuItemSave;
 		private System.Windows.Forms.MenuItem menuItemPrint;
-		private System.Windows.Forms.MenuItem menuItem4;
-		private System.Windows.Forms.MenuItem menuItem5;
+		private System.Windows.Forms.MenuItem menuItemSeparatorSave;
+		private System.Windows.Forms.MenuItem menuItemSeparatorOpen;
 		private System.Windows.Forms.ColorDialog colorDialog;
 		public ToolOptionsControl toolOptionsControl;
 		public LineOptionsControl lineOptionsControl;
@@ -76,9 +76,9 @@ namespace OrbitGraph
 			this.contextMenuFile = new System.Windows.Forms.ContextMenu();
 			this.menuItemNew = new System.Windows.Forms.MenuItem();
 			this.menuItemOpen = new System.Windows.Forms.MenuItem();
-			this.menuItem5 = new System.Windows.Forms.MenuItem();
+			this.menuItemSeparatorOpen = new System.Windows.Forms.MenuItem();
 			this.menuItemSave = new System.Windows.Forms.MenuItem();
-			this.menuItem4 = new System.Windows.Forms.MenuItem();
+			this.menuItemSeparatorSave = new System.Windows.Forms.MenuItem();
 			this.menuItemPrint = new System.Windows.Forms.MenuItem();
 			this.SuspendLayout();
 			// 
@@ -190,9 +190,9 @@ namespace OrbitGraph
 			this.contextMenuFile.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
 				this.menuItemNew,
 				this.menuItemOpen,
-				this.menuItem5,
+				this.menuItemSeparatorOpen,
 				this.menuItemSave,
-				this.menuItem4,
+				this.menuItemSeparatorSave,
 				this.menuItemPrint});
 			// 
 			// menuItemNew
@@ -207,10 +207,10 @@ namespace OrbitGraph
 			this.menuItemOpen.Text = "Open";
 			this.menuItemOpen.Click += new System.EventHandler(this.menuItemOpen_Click);
 			// 
-			// menuItem5
+			// menuItemSeparatorOpen
 			// 
-			this.menuItem5.Index = 2;
-			this.menuItem5.Text = "-";
+			this.menuItemSeparatorOpen.Index = 2;
+			this.menuItemSeparatorOpen.Text = "-";
 			// 
 			// menuItemSave
 			// 
@@ -218,10 +218,10 @@ namespace OrbitGraph
 			this.menuItemSave.Text = "Save";
 			this.menuItemSave.Click += new System.EventHandler(this.menuItemSave_Click);
 			// 
-			// menuItem4
+			// menuItemSeparatorSave
 			// 
-			this.menuItem4.Index = 4;
-			this.menuItem4.Text = "-";
+			this.menuItemSeparatorSave.Index = 4;
+			this.menuItemSeparatorSave.Text = "-";
 			// 
 			// menuItemPrint
 			// 
