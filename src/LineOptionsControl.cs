@@ -13,8 +13,8 @@ namespace OrbitGraph
 		public NumberSlider sliderLineWidth;
 		public NumberSlider sliderRevolutions;
 		public System.Windows.Forms.CheckBox checkBoxDots;
-		private System.Windows.Forms.Label label1;
-		private System.Windows.Forms.Label label2;
+		private System.Windows.Forms.Label labelLineWidth;
+		private System.Windows.Forms.Label labelRevolutions;
 		private System.Windows.Forms.PictureBox pictureBoxLine;
 		private System.ComponentModel.Container components = null;
 
@@ -49,8 +49,8 @@ namespace OrbitGraph
 			this.sliderLineWidth = new NumberSlider();
 			this.sliderRevolutions = new NumberSlider();
 			this.checkBoxDots = new System.Windows.Forms.CheckBox();
-			this.label1 = new System.Windows.Forms.Label();
-			this.label2 = new System.Windows.Forms.Label();
+			this.labelLineWidth = new System.Windows.Forms.Label();
+			this.labelRevolutions = new System.Windows.Forms.Label();
 			this.pictureBoxLine = new System.Windows.Forms.PictureBox();
 			this.SuspendLayout();
 			// 
@@ -84,23 +84,23 @@ namespace OrbitGraph
 			this.checkBoxDots.Text = "Dots";
 			this.checkBoxDots.CheckedChanged += new System.EventHandler(this.checkBoxDots_CheckedChanged);
 			// 
-			// label1
+			// labelLineWidth
 			// 
-			this.label1.BackColor = System.Drawing.Color.Transparent;
-			this.label1.Location = new System.Drawing.Point(4, 0);
-			this.label1.Name = "label1";
-			this.label1.Size = new System.Drawing.Size(160, 16);
-			this.label1.TabIndex = 25;
-			this.label1.Text = "Line Width:";
+			this.labelLineWidth.BackColor = System.Drawing.Color.Transparent;
+			this.labelLineWidth.Location = new System.Drawing.Point(4, 0);
+			this.labelLineWidth.Name = "labelLineWidth";
+			this.labelLineWidth.Size = new System.Drawing.Size(160, 16);
+			this.labelLineWidth.TabIndex = 25;
+			this.labelLineWidth.Text = "Line Width:";
 			// 
-			// label2
+			// labelRevolutions
 			// 
-			this.label2.BackColor = System.Drawing.Color.Transparent;
-			this.label2.Location = new System.Drawing.Point(4, 43);
-			this.label2.Name = "label2";
-			this.label2.Size = new System.Drawing.Size(160, 16);
-			this.label2.TabIndex = 26;
-			this.label2.Text = "Revolutions:";
+			this.labelRevolutions.BackColor = System.Drawing.Color.Transparent;
+			this.labelRevolutions.Location = new System.Drawing.Point(4, 43);
+			this.labelRevolutions.Name = "labelRevolutions";
+			this.labelRevolutions.Size = new System.Drawing.Size(160, 16);
+			this.labelRevolutions.TabIndex = 26;
+			this.labelRevolutions.Text = "Revolutions:";
 			// 
 			// pictureBoxLine
 			// 
@@ -121,8 +121,8 @@ namespace OrbitGraph
 																		  this.checkBoxDots,
 																		  this.sliderRevolutions,
 																		  this.sliderLineWidth,
-																		  this.label1,
-																		  this.label2});
+																		  this.labelLineWidth,
+																		  this.labelRevolutions});
 			this.Name = "LineOptionsControl";
 			this.Size = new System.Drawing.Size(168, 110);
 			this.Load += new System.EventHandler(this.LineOptionsControl_Load);

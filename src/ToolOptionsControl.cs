@@ -10,9 +10,9 @@ namespace OrbitGraph
 		public NumberSlider sliderR1;
 		public NumberSlider sliderR2;
 		public NumberSlider sliderP;
-		private System.Windows.Forms.Label label2;
-		private System.Windows.Forms.Label label3;
-		private System.Windows.Forms.Label label1;
+		private System.Windows.Forms.Label labelR2;
+		private System.Windows.Forms.Label labelP;
+		private System.Windows.Forms.Label labelR1;
 		private System.Windows.Forms.PictureBox pictureBoxLineTop;
 		private System.Windows.Forms.PictureBox pictureBoxLineBottom;
 		private System.Windows.Forms.Timer timerScrollRate;
@@ -58,9 +58,9 @@ namespace OrbitGraph
 			this.sliderR1 = new NumberSlider();
 			this.sliderR2 = new NumberSlider();
 			this.sliderP = new NumberSlider();
-			this.label2 = new System.Windows.Forms.Label();
-			this.label3 = new System.Windows.Forms.Label();
-			this.label1 = new System.Windows.Forms.Label();
+			this.labelR2 = new System.Windows.Forms.Label();
+			this.labelP = new System.Windows.Forms.Label();
+			this.labelR1 = new System.Windows.Forms.Label();
 			this.pictureBoxLineTop = new System.Windows.Forms.PictureBox();
 			this.pictureBoxLineBottom = new System.Windows.Forms.PictureBox();
 			this.timerScrollRate = new System.Windows.Forms.Timer(this.components);
@@ -96,32 +96,32 @@ namespace OrbitGraph
 			this.sliderP.Size = new System.Drawing.Size(168, 26);
 			this.sliderP.TabIndex = 2;
 			// 
-			// label2
+			// labelR2
 			// 
-			this.label2.BackColor = System.Drawing.Color.Transparent;
-			this.label2.Location = new System.Drawing.Point(4, 43);
-			this.label2.Name = "label2";
-			this.label2.Size = new System.Drawing.Size(160, 16);
-			this.label2.TabIndex = 26;
-			this.label2.Text = "Rotating Circle\'s Size:";
+			this.labelR2.BackColor = System.Drawing.Color.Transparent;
+			this.labelR2.Location = new System.Drawing.Point(4, 43);
+			this.labelR2.Name = "labelR2";
+			this.labelR2.Size = new System.Drawing.Size(160, 16);
+			this.labelR2.TabIndex = 26;
+			this.labelR2.Text = "Rotating Circle\'s Size:";
 			// 
-			// label3
+			// labelP
 			// 
-			this.label3.BackColor = System.Drawing.Color.Transparent;
-			this.label3.Location = new System.Drawing.Point(4, 87);
-			this.label3.Name = "label3";
-			this.label3.Size = new System.Drawing.Size(160, 16);
-			this.label3.TabIndex = 27;
-			this.label3.Text = "Drawing Point\'s Length:";
+			this.labelP.BackColor = System.Drawing.Color.Transparent;
+			this.labelP.Location = new System.Drawing.Point(4, 87);
+			this.labelP.Name = "labelP";
+			this.labelP.Size = new System.Drawing.Size(160, 16);
+			this.labelP.TabIndex = 27;
+			this.labelP.Text = "Drawing Point\'s Length:";
 			// 
-			// label1
+			// labelR1
 			// 
-			this.label1.BackColor = System.Drawing.Color.Transparent;
-			this.label1.Location = new System.Drawing.Point(4, 0);
-			this.label1.Name = "label1";
-			this.label1.Size = new System.Drawing.Size(160, 16);
-			this.label1.TabIndex = 25;
-			this.label1.Text = "Fixed Circle\'s Size:";
+			this.labelR1.BackColor = System.Drawing.Color.Transparent;
+			this.labelR1.Location = new System.Drawing.Point(4, 0);
+			this.labelR1.Name = "labelR1";
+			this.labelR1.Size = new System.Drawing.Size(160, 16);
+			this.labelR1.TabIndex = 25;
+			this.labelR1.Text = "Fixed Circle\'s Size:";
 			// 
 			// pictureBoxLineTop
 			// 
@@ -161,9 +161,9 @@ namespace OrbitGraph
 																		  this.sliderP,
 																		  this.sliderR2,
 																		  this.sliderR1,
-																		  this.label1,
-																		  this.label3,
-																		  this.label2});
+																		  this.labelR1,
+																		  this.labelP,
+																		  this.labelR2});
 			this.Name = "ToolOptionsControl";
 			this.Size = new System.Drawing.Size(168, 128);
 			this.Resize += new System.EventHandler(this.ToolOptionsControl_Resize);
